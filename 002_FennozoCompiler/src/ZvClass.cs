@@ -12,6 +12,14 @@ namespace Fennozo.Compiler
         public string Expression { get => expression; set => expression = value; }
     }
 
+    public class ZvEquation
+    {
+        private string equation;
+        private List<ZvElement> elements;
+        public string Equation { get => equation; set => equation = value; }
+        public List<ZvElement> Elements { get => elements; set => elements = value; }
+    }
+
     public class ZvClass
     {
         /// <summary>

@@ -1,5 +1,7 @@
 namespace Fennozo.Compiler.AST
 {
+    public enum TokenType { SYMBOL, NUMBER, OPERATOR }
+
     public class Token
     {
         private TokenType tokenType;
