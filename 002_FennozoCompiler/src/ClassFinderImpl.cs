@@ -16,7 +16,7 @@ namespace Fennozo.Compiler
                 string[] words = line.Split(new[] { ' ', ':' }, StringSplitOptions.RemoveEmptyEntries);
                 if (line.Contains("="))
                 {
-                    var equation = new ZvEquation { Equation = line, Elements = new() };
+                    ZvEquation equation = new ZvEquation { Equation = line, Elements = new() };
                     for (Lexer lexer = new Lexer(line); lexer.HasMoreTokens();)
                     {
                         Token token = lexer.NextToken();

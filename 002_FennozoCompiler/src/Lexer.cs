@@ -7,7 +7,7 @@ namespace Fennozo.Compiler
 {
     public class Lexer
     {
-        private Queue<Token> tokens = new Queue<Token>();
+        private Queue<Token> tokens = new();
 
         public Lexer(string text)
         {
