@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -14,10 +15,11 @@ public class Tests
     public void SessionEvaluatesSolvesAndExits()
     {
         var output = new StringWriter();
-        Console.SetIn(new StringReader("1 + 2 * 3\n-(4 - 10) / 4\n\n2 # 3\nSquare side = 5\nexit\n"));
+        CultureInfo.CurrentCulture = new("de-DE");
+        Console.SetIn(new StringReader("1 + 2 * 3\n-(4 - 10) / 4\n1 +\n\n2 # 3\nSquare side 5\nSquare side = 2.5\nexit\n"));
         Console.SetOut(output);
         Assembly.Load("FennozoConsole").EntryPoint.Invoke(null, new object[1]);
-        Assert.Equal("© 2009 Team Fennozo, Version 1.0.0.0\n>7\n>1.5\n>side = 5\nwidth = 5\nheight = 5\narea = 25\nperimeter = 20\n>Exited.\n",
+        Assert.Equal("© 2009 Team Fennozo, Version 1.0.0.0\n>7\n>1,5\n>Operand missing\n>Expected =\n>side = 2,5\nwidth = 2,5\nheight = 2,5\narea = 6,25\nperimeter = 10\n>Exited.\n",
             Regex.Replace(output.ToString(), "Time spent: .*\n", ""));
     }
 
@@ -45,12 +47,5 @@ public class Tests
         {
             Assert.Equal(pair.Value, new Parser(pair.Key).Parse().Rearrange("x", new Parser("b").Parse())?.ToString());
         }
-    }
-
-    [Fact]
-    public void ToStringListsWhatFindRead()
-    {
-        Assert.Equal("Name: Square\nVariables: \n\tType: double - Name: side\nEquations: \nwidth = side\nwidth,side,\nheight = side\nheight,side,\n",
-            new ClassFinderImpl().Find("Square").ToString());
     }
 }

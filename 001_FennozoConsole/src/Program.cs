@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Collections.Generic;
 using Fennozo.Compiler;
 using Fennozo.Compiler.AST;
@@ -39,57 +40,64 @@ namespace Fennozo.Console
                 
 				// A line whose first token is not a symbol is evaluated as an arithmetic
 				// expression.
-				if (token.TokenType == TokenType.SYMBOL)
-				{
-					switch (token.Value.ToLower())
+				try {
+					if (token.TokenType == TokenType.SYMBOL)
 					{
-                        case "edit":
-							#region Edit Script
-							//Open the file in the local editor.
-							ClassFinderImpl classFinderImpl = new ClassFinderImpl();
-							string fileToOpen = classFinderImpl.GetLocation(lexer.NextToken().Value);
+						switch (token.Value.ToLower())
+						{
+	                        case "edit":
+								#region Edit Script
+								//Open the file in the local editor.
+								ClassFinderImpl classFinderImpl = new ClassFinderImpl();
+								string fileToOpen = classFinderImpl.GetLocation(lexer.NextToken().Value);
 
-							var process = new Process();
-							process.StartInfo.FileName = "notepad.exe";
-							process.StartInfo.Arguments = fileToOpen;
-							process.Start();
-							break;
-							#endregion
-                        case "hello":
-							break;
-						default:
-							#region Solution
-							Solution solution = new Solution(token.Value);
-							Dictionary<string, double> space = new Dictionary<string, double>();
-							while (lexer.HasMoreTokens()) {
-								string variable = lexer.NextToken().Value;
-								// Each pair must have the form name = value; the "=" token is
-								// consumed and not stored.
-								lexer.NextToken("=");
-								string value = lexer.NextToken().Value;
-								// A repeated variable name keeps only its last value.
-								space[variable] = Convert.ToDouble(value);
-							}
-							solution.Space = space;
-							// The timing covers solving, compiling and evaluating together, but
-							// not lexing the variable values.
-							DateTime start = DateTime.Now;
-							solution.Solve();
-							solution.Compile();
-							solution.Evaluate();
-							DateTime end = DateTime.Now;
-							System.Console.WriteLine("Time spent: {0}", end - start);
-							ShowSpace(solution.Space);
-							break;
-							#endregion
+								var process = new Process();
+								process.StartInfo.FileName = "notepad.exe";
+								process.StartInfo.Arguments = fileToOpen;
+								process.Start();
+								process.Dispose();
+								break;
+								#endregion
+	                        case "hello":
+								break;
+							default:
+								#region Solution
+								Solution solution = new Solution(token.Value);
+								Dictionary<string, double> space = new Dictionary<string, double>();
+								while (lexer.HasMoreTokens()) {
+									string variable = lexer.NextToken().Value;
+									// Each pair must have the form name = value; the "=" token is
+									// consumed and not stored.
+									lexer.NextToken("=");
+									string value = lexer.NextToken().Value;
+									// A repeated variable name keeps only its last value.
+									space[variable] = Convert.ToDouble(value, CultureInfo.InvariantCulture);
+								}
+								solution.Space = space;
+								// The timing covers solving, compiling and evaluating together, but
+								// not lexing the variable values.
+								DateTime start = DateTime.Now;
+								solution.Solve();
+								solution.Compile();
+								solution.Evaluate();
+								DateTime end = DateTime.Now;
+								System.Console.WriteLine("Time spent: {0}", end - start);
+								ShowSpace(solution.Space);
+								break;
+								#endregion
+						}
+					}
+					else
+					{
+						var parser = new Parser(inputLine);
+						Node root = parser.Parse();
+						double value = root.Evaluate();
+						System.Console.WriteLine(value.ToString());
 					}
 				}
-				else
+				catch (Exception exception)
 				{
-					var parser = new Parser(inputLine);
-					Node root = parser.Parse();
-					double value = root.Evaluate();
-					System.Console.WriteLine(value.ToString());
+					System.Console.WriteLine(exception.Message);
 				}
                 System.Console.Write(">");
 			}
