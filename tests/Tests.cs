@@ -9,7 +9,7 @@ using Xunit;
 
 public class Tests
 {
-    public Tests() => Directory.SetCurrentDirectory(AppContext.BaseDirectory + "../../../../001_FennozoConsole/classes");
+    public Tests() => Directory.SetCurrentDirectory(AppContext.BaseDirectory + "../../../../FennozoConsole/classes");
 
     [Fact]
     public void SessionEvaluatesSolvesAndExits()
